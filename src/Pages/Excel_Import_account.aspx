@@ -1,0 +1,1 @@
+<%@ Page Title="Import accounts" MasterPageFile="~/Main.Master" Inherits="pages_excel_import_account" %>

@@ -1,0 +1,1 @@
+<%@ Page Title="Stock adjustment" MasterPageFile="~/Main.Master" Inherits="pages_add_adj" %>

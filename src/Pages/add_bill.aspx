@@ -1,0 +1,1 @@
+<%@ Page Title="Bill" MasterPageFile="~/Main.Master" Inherits="pages_add_bill" %>

@@ -1,0 +1,1 @@
+<%@ Page Title="Documents" MasterPageFile="~/Main.Master" Inherits="pages_add_doc" %>

@@ -1,0 +1,1 @@
+<%@ Page Title="Inventory check" MasterPageFile="~/Main.Master" Inherits="pages_add_inv_check" %>

@@ -1,0 +1,1 @@
+<%@ Page Title="Stock move" MasterPageFile="~/Main.Master" Inherits="pages_add_move" %>

@@ -1,0 +1,1 @@
+<%@ Page Title="Contact us" MasterPageFile="~/Main.Master" Inherits="pages_contact_us" %>

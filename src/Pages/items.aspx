@@ -1,0 +1,1 @@
+<%@ Page Title="Items" MasterPageFile="~/Main.Master" Inherits="pages_items" %>

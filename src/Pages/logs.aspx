@@ -1,0 +1,1 @@
+<%@ Page Title="Logs" MasterPageFile="~/Main.Master" Inherits="pages_logs" %>

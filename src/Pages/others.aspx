@@ -1,0 +1,1 @@
+<%@ Page Title="Settings" MasterPageFile="~/Main.Master" Inherits="pages_others" %>

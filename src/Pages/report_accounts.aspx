@@ -1,0 +1,1 @@
+<%@ Page Title="Accounts report" MasterPageFile="~/Main.Master" Inherits="pages_report_accounts" %>

@@ -1,0 +1,1 @@
+<%@ Page Title="Documents report" MasterPageFile="~/Main.Master" Inherits="pages_report_docs" %>

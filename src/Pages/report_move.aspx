@@ -1,0 +1,1 @@
+<%@ Page Title="Moves report" MasterPageFile="~/Main.Master" Inherits="pages_report_move" %>

@@ -1,0 +1,1 @@
+<%@ Page Title="Other reports" MasterPageFile="~/Main.Master" Inherits="pages_report_other_template" %>

@@ -1,0 +1,1 @@
+<%@ Page Title="Upgrade" MasterPageFile="~/Main.Master" Inherits="pages_upgrade" %>

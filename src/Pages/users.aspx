@@ -1,0 +1,1 @@
+<%@ Page Title="Users" MasterPageFile="~/Main.Master" Inherits="pages_users" %>
