@@ -128,4 +128,19 @@ public class SiteTests
         Assert.Equal("{\"d\":[\"2\",\"4\"]}", await call(client, "add_adj.aspx/ProcessRequest_qty", qty("box", "", "0", false, "1", "0")));
         Assert.Equal("{\"d\":[\"0\",\"0\"]}", await call(client, "add_move.aspx/ProcessRequest_qty", qty("box", "", "0", false, "3", "0")));
     }
+
+    [Fact]
+    public async Task a_phone_gets_the_phone_layout()
+    {
+        HttpClient client = browser();
+        await sign_in(client, "admin", "admin");
+        foreach (string agent in new[] { "Mozilla/5.0 (iPhone; CPU iPhone OS 17_0 like Mac OS X) AppleWebKit/605.1.15 (KHTML, like Gecko) Version/17.0 Mobile/15E148 Safari/604.1",
+            "Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0.0.0 Safari/537.36" })
+        {
+            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, page("add_daily"));
+            request.Headers.TryAddWithoutValidation("User-Agent", agent);
+            string screen = await (await client.SendAsync(request)).Content.ReadAsStringAsync();
+            Assert.Equal(agent.Contains("iPhone"), screen.Contains("name=\"viewport\""));
+        }
+    }
 }
