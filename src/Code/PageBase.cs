@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Web.UI;
 
 /// <summary>The base of every screen: the signed-in user's rights on the screen's page number.</summary>
@@ -14,8 +15,10 @@ public class PageBase : Page
         if (Session["user_id"] == null)
             return;
         DB.fun db = mohaseb.ControlBase.define_db2();
-        string rights = " from rights where user_id=" + long.Parse(Session["user_id"].ToString()) + " and page_id=" + page_id;
-        pageView = db.excute_query("select can_view" + rights) == "1";
-        pageAdd = db.excute_query("select can_add" + rights) == "1";
+        DataTable rights = db.get_table("select can_view,can_add from rights where user_id=" + long.Parse(Session["user_id"].ToString()) + " and page_id=" + page_id);
+        if (rights.Rows.Count == 0)
+            return;
+        pageView = rights.Rows[0]["can_view"].ToString() == "1";
+        pageAdd = rights.Rows[0]["can_add"].ToString() == "1";
     }
 }
