@@ -58,6 +58,8 @@ public class SiteTests
         Assert.Contains("Wrong user name or password.", await refused.Content.ReadAsStringAsync());
         Assert.Equal(HttpStatusCode.Redirect, (await client.GetAsync(page("report_inv"))).StatusCode);
 
+        // a url on another site is not followed
+        Assert.Equal("/" + page("account_tree2"), (await sign_in(browser(), "admin", "admin", "http://example.com/x")).Headers.Location.ToString());
         HttpResponseMessage signed = await sign_in(client, "admin", "admin", site + page("report_inv"));
         Assert.Equal(site + page("report_inv"), signed.Headers.Location.ToString());
         string screen = await client.GetStringAsync(page("report_inv"));
@@ -127,6 +129,13 @@ public class SiteTests
         Assert.Equal("{\"d\":[\"2.75\",\"4\",\"6.25\"]}", await call(client, "add_bill.aspx/ProcessRequest_qty", qty("box", "USD", "1", true, "1", "9")));
         Assert.Equal("{\"d\":[\"2\",\"4\"]}", await call(client, "add_adj.aspx/ProcessRequest_qty", qty("box", "", "0", false, "1", "0")));
         Assert.Equal("{\"d\":[\"0\",\"0\"]}", await call(client, "add_move.aspx/ProcessRequest_qty", qty("box", "", "0", false, "3", "0")));
+
+        // the page methods answer only a user who may view the screen: the clerk views bills, not adjustments
+        HttpClient clerk = browser();
+        await sign_in(clerk, "clerk", "clerk");
+        Assert.Equal("{\"d\":[\"7.5\",\"4\",\"6.25\"]}", await call(clerk, "add_bill.aspx/ProcessRequest_qty", qty("box", "USD", "1", false, "1", "0")));
+        Assert.Equal("{\"d\":null}", await call(clerk, "add_adj.aspx/ProcessRequest_qty", qty("box", "", "0", false, "1", "0")));
+        Assert.Equal("{\"d\":null}", await call(browser(), "add_bill.aspx/ProcessRequest_qty", qty("box", "USD", "1", false, "1", "0")));
     }
 
     [Fact]

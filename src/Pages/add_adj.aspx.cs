@@ -32,6 +32,8 @@ public partial class pages_add_adj : PageBase
     [System.Web.Services.WebMethod]
     public static string[] ProcessRequest_qty(string item_id_, string unit_name_, string curr_name_, string tr_type_, bool is_back_, string branch_id_)
     {
+        if (!user_rights(7)[0])
+            return null;
         DB.fun db = mohaseb.ControlBase.define_db2();
 
         double item_price_ = db.get_item_cost(item_id_);
@@ -52,6 +54,8 @@ public partial class pages_add_adj : PageBase
     [System.Web.Services.WebMethod]
     public static string[] ProcessRequest_item_id(string item_name_)
     {
+        if (!user_rights(7)[0])
+            return null;
         if (item_name_ == null)
             return null;
         if (item_name_.Length == 0)
@@ -66,6 +70,8 @@ public partial class pages_add_adj : PageBase
     [System.Web.Services.WebMethod]
     public static System.Collections.IEnumerable ProcessRequest_units(int item_id_)
     {
+        if (!user_rights(7)[0])
+            return null;
         return DataProvider.GetCities(item_id_);
     }
 }

@@ -43,6 +43,8 @@ public partial class pages_add_bill : PageBase
     [System.Web.Services.WebMethod]
     public static string[] ProcessRequest_qty(string item_id_, string unit_name_, string curr_name_, string tr_type_, bool is_back_, string branch_id_, string b_tr_id)
     {
+        if (!user_rights(15)[0] && !user_rights(16)[0])
+            return null;
         DB.fun db = mohaseb.ControlBase.define_db2();
 
         double item_price_ = db.get_item_price(item_id_, curr_name_, int.Parse(tr_type_), is_back_, is_back_ == true ? b_tr_id : "0", int.Parse(tr_type_), unit_name_);
@@ -65,6 +67,8 @@ public partial class pages_add_bill : PageBase
     [System.Web.Services.WebMethod]
     public static string[] ProcessRequest_item_id(string item_name_)
     {
+        if (!user_rights(15)[0] && !user_rights(16)[0])
+            return null;
         if (item_name_ == null)
             return null;
         if (item_name_.Length == 0)
@@ -79,6 +83,8 @@ public partial class pages_add_bill : PageBase
     [System.Web.Services.WebMethod]
     public static System.Collections.IEnumerable ProcessRequest_units(int item_id_)
     {
+        if (!user_rights(15)[0] && !user_rights(16)[0])
+            return null;
         return DataProvider.GetCities(item_id_);
     }
 }

@@ -33,6 +33,8 @@ public partial class pages_add_move : PageBase
     [System.Web.Services.WebMethod]
     public static string[] ProcessRequest_qty(string item_id_, string unit_name_, string curr_name_, string tr_type_, bool is_back_, string branch_id_)
     {
+        if (!user_rights(6)[0])
+            return null;
         DB.fun db = mohaseb.ControlBase.define_db2();
 
         double item_price_ = 0;
@@ -53,6 +55,8 @@ public partial class pages_add_move : PageBase
     [System.Web.Services.WebMethod]
     public static string[] ProcessRequest_item_id(string item_name_)
     {
+        if (!user_rights(6)[0])
+            return null;
         if (item_name_ == null)
             return null;
         if (item_name_.Length == 0)
@@ -67,6 +71,8 @@ public partial class pages_add_move : PageBase
     [System.Web.Services.WebMethod]
     public static System.Collections.IEnumerable ProcessRequest_units(int item_id_)
     {
+        if (!user_rights(6)[0])
+            return null;
         return DataProvider.GetCities(item_id_);
     }
 }
