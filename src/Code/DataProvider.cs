@@ -4,8 +4,8 @@ using System.Data;
 
 public class DataProvider
 {
-    /// <summary>The names of the item's units (the name comes from a sample; it gives units).</summary>
-    public static System.Collections.IEnumerable GetCities(int item_id)
+    /// <summary>The names of the item's units.</summary>
+    public static System.Collections.IEnumerable GetUnits(int item_id)
     {
         DB.fun db = mohaseb.ControlBase.define_db2();
         List<string> units = new List<string>();

@@ -72,6 +72,6 @@ public partial class pages_add_adj : PageBase
     {
         if (!user_rights(7)[0])
             return null;
-        return DataProvider.GetCities(item_id_);
+        return DataProvider.GetUnits(item_id_);
     }
 }

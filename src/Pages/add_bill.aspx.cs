@@ -85,6 +85,6 @@ public partial class pages_add_bill : PageBase
     {
         if (!user_rights(15)[0] && !user_rights(16)[0])
             return null;
-        return DataProvider.GetCities(item_id_);
+        return DataProvider.GetUnits(item_id_);
     }
 }

@@ -73,6 +73,6 @@ public partial class pages_add_move : PageBase
     {
         if (!user_rights(6)[0])
             return null;
-        return DataProvider.GetCities(item_id_);
+        return DataProvider.GetUnits(item_id_);
     }
 }
