@@ -17,7 +17,7 @@ public partial class pages_add_bill : PageBase
         {
             if (Request.QueryString["t"] != null)
             {
-                if (Request.QueryString["t"].ToString() == "1")
+                if (Request.QueryString["t"] == "1")
                     VerifyPermission(15);
                 else
                     VerifyPermission(16);
@@ -58,11 +58,8 @@ public partial class pages_add_bill : PageBase
             if (dr.Length > 0)
                 item_balance_ = double.Parse(dr[0]["item_qty"].ToString()) / unit_val_;
         }
-        double item_price2_ = 0;
-        int show2 = int.Parse("2");
-
-        item_price2_ = db.get_item_price(item_id_, curr_name_, show2, is_back_, is_back_ == true ? b_tr_id : "0", int.Parse("2"), unit_name_);
-        return new string[] { item_price_.ToString(), item_balance_.ToString(), item_price2_.ToString() };
+        double purchase_price_ = db.get_item_price(item_id_, curr_name_, 2, is_back_, is_back_ == true ? b_tr_id : "0", 2, unit_name_);
+        return new string[] { item_price_.ToString(), item_balance_.ToString(), purchase_price_.ToString() };
     }
     [System.Web.Services.WebMethod]
     public static string[] ProcessRequest_item_id(string item_name_)
