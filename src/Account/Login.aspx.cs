@@ -23,7 +23,7 @@ public partial class Account_Login : Page
         Session["user_id"] = user.Rows[0]["id"].ToString();
         Session["comp_id"] = user.Rows[0]["comp_id"].ToString();
         // the company's stock per branch in each item's base unit, read by the stock screens' ProcessRequest_qty
-        Session["item_balance"] = db.get_table("select s.item_id as item_name,s.br_id,s.qty as item_qty from stock s,items i where s.item_id=i.id and i.comp_id=" + Session["comp_id"]);
+        Session["item_balance"] = db.get_table("select s.item_id,s.br_id,s.qty as item_qty from stock s,items i where s.item_id=i.id and i.comp_id=" + Session["comp_id"]);
         Uri url;
         // back to the page asked for only when it is on this site
         if (Uri.TryCreate(Request.Url, Request.QueryString["url"], out url) && url.Authority == Request.Url.Authority)

@@ -53,7 +53,7 @@ public partial class pages_add_bill : PageBase
         System.Data.DataTable item_balance = System.Web.HttpContext.Current.Session["item_balance"] as System.Data.DataTable;
         if (item_balance != null)
         {
-            System.Data.DataRow[] dr = item_balance.Select(string.Format("item_name={0} and br_id={1}", item_id_, branch_id_));
+            System.Data.DataRow[] dr = item_balance.Select(string.Format("item_id={0} and br_id={1}", item_id_, branch_id_));
 
             if (dr.Length > 0)
                 item_balance_ = double.Parse(dr[0]["item_qty"].ToString()) / unit_val_;
