@@ -62,10 +62,7 @@ public partial class pages_add_move : PageBase
         if (item_name_.Length == 0)
             return null;
         DB.fun db = mohaseb.ControlBase.define_db2();
-        string[] item_id_ = db.get_item_id(item_name_, System.Web.HttpContext.Current.Session["comp_id"].ToString());
-        if (item_id_ == null)
-            return null;
-        return item_id_;
+        return db.get_item_id(item_name_, System.Web.HttpContext.Current.Session["comp_id"].ToString());
 
     }
     [System.Web.Services.WebMethod]
